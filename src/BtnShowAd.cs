@@ -1,0 +1,129 @@
+using System;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using UnityEngine.Advertisements;
+
+/// <summary>
+/// Rewarded-ad button. Start also performs the daily resets of ad charges and of sweets, which are
+/// stored in PlayerPrefs.
+/// </summary>
+public class BtnShowAd : MonoBehaviour
+{
+
+    float StartScale;
+
+    public string gameId;
+
+    public MenuData MenuDat;
+
+    public int Charges;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        Advertisement.Initialize(gameId);
+        StartScale = this.transform.localScale.x;
+        // The ad-charge reset is checked only when at least one charge is stored. With zero
+        // charges, there is nothing to reset.
+        Charges = PlayerPrefs.GetInt("AdCharges");
+        if (PlayerPrefs.GetInt("AdCharges") > 0)
+        {
+            DateTime TestTime = DateTime.Now;
+            string TestString = "";
+            if (PlayerPrefs.GetString("LastEnergyTime") != "")
+            {
+                TestString = PlayerPrefs.GetString("LastEnergyTime");
+                // Timestamps are written and read with Convert, which uses the current culture's
+                // date format on both sides.
+                TimeSpan SpanTime = TestTime - Convert.ToDateTime(TestString);
+                // LastEnergyTime is refreshed on every finished ad, so charges clear 23 hours
+                // after the most recent watched ad, not after the first.
+                if (SpanTime.TotalHours >= 23)
+                {
+                    PlayerPrefs.SetInt("AdCharges", 0);
+                    PlayerPrefs.SetString("LastEnergyTime", Convert.ToString(DateTime.Now));
+                    Charges = 0;
+                }
+            }
+            else
+            {
+                PlayerPrefs.SetString("LastEnergyTime", Convert.ToString(DateTime.Now));
+                PlayerPrefs.SetInt("AdCharges", 0);
+                Charges = 0;
+            }
+        }
+        DateTime Test = DateTime.Now;
+        string TempTemp = "";
+        // LastLoginTime is rewritten only when sweets are reset. The 23-hour window therefore runs
+        // from the last reset, not from the last launch.
+        if (PlayerPrefs.GetString("LastLoginTime") != "")
+        {
+            TempTemp = PlayerPrefs.GetString("LastLoginTime");
+            TimeSpan TempTime = Test - Convert.ToDateTime(TempTemp);
+            if (TempTime.TotalHours >= 23)
+            {
+                // Sweets are set to 10, not added to, so any unused amount above or below 10 is
+                // replaced.
+                PlayerPrefs.SetInt("SweetsLeft", 10);
+                PlayerPrefs.SetString("LastLoginTime", Convert.ToString(DateTime.Now));
+            }
+        }
+        else
+        {
+            PlayerPrefs.SetString("LastLoginTime", Convert.ToString(DateTime.Now));
+            PlayerPrefs.SetInt("SweetsLeft", 10);
+        }
+
+    }
+
+    public void DownState()
+    {
+        this.transform.localScale = new Vector3(StartScale * 0.95f, StartScale * 0.95f, StartScale * 0.95f);
+    }
+
+    public void UpState()
+    {
+        this.transform.localScale = new Vector3(StartScale * 1f, StartScale * 1f, StartScale * 1f);
+        ShowRewardedAd();
+    }
+
+
+    // Implement a method to execute when the user clicks the button.
+    public void ShowRewardedAd ()
+    {
+        // Check if UnityAds ready before calling Show method:
+        if (Advertisement.IsReady("rewardedVideo"))
+        {
+            var options = new ShowOptions { resultCallback = HandleShowResult };
+            Advertisement.Show("rewardedVideo", options);
+        }
+    }
+
+
+    /// <summary>
+    /// Only a fully watched ad pays out: 2 sweets, one added charge, and a restart of the charge
+    /// window. Skipped and failed ads change nothing beyond a log line.
+    /// </summary>
+    private void HandleShowResult (ShowResult result)
+    {
+        if(result == ShowResult.Finished) 
+        {
+            Debug.Log("The ad was successfully shown.");
+            MenuDat.ChangeSweets(2);
+            PlayerPrefs.SetString("LastEnergyTime", Convert.ToString(DateTime.Now));
+            // The incremented count is written back right away, so a restart reads the updated
+            // count.
+            Charges++;
+            PlayerPrefs.SetInt("AdCharges", Charges);
+        }
+        else if (result == ShowResult.Skipped) 
+        {
+            Debug.Log("The ad was skipped before reaching the end.");
+        }
+        else if(result == ShowResult.Failed) 
+        {
+            Debug.LogError("The ad failed to be shown.");
+        }
+    }
+}
