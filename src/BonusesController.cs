@@ -342,7 +342,7 @@ public class BonusesController : MonoBehaviour
     /// </summary>
     void GiveBonusesToFriends()
     {
-        for (int i = 0; i < 7; i++)
+        for (int i = 0; i < 6; i++)
         {
             for (int j = 0; j < 6; j++)
             {

@@ -177,6 +177,6 @@ public class MenuData : MonoBehaviour
 
     public void GoToFight()
     {
-
+        SceneManager.LoadScene(1);
     }
 }

@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Locks the shop's offer: while Locked, a new round keeps the same offer.
+/// </summary>
+public class LockChessBtn : MonoBehaviour
+{
+    float StartScale;
+    public bool Locked;
+    public Image Pic;
+    public Sprite LockedSpr;
+    public Sprite UnlockedSpr;
+
+    void Start()
+    {
+        StartScale = transform.localScale.x;
+    }
+
+    public void DownState()
+    {
+        GetComponent<RectTransform>().localScale = new Vector3(StartScale * 0.85f, StartScale * 0.85f, 1);
+    }
+
+    public void UpState()
+    {
+        GetComponent<RectTransform>().localScale = new Vector3(StartScale * 1f, StartScale * 1f, 1);
+
+        Locked = !Locked;
+        if (Locked)
+        {
+            Pic.sprite = LockedSpr;
+        }
+        else
+        {
+            Pic.sprite = UnlockedSpr;
+        }
+    }
+}
