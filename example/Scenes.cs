@@ -233,7 +233,7 @@ public static class Scenes
         fight.Hero = hero;
 
         RectTransform welcome = Panel("Welcome", canvas);
-        Text("Title", welcome, "Welcome! Buy heroes, place them and win the fights.");
+        Text("WelcomeTitle", welcome, "Welcome! Buy heroes, place them and win the fights.");
         StartGameBtn start = Add<StartGameBtn>("StartBtn", welcome);
         start.WelcomePop = welcome;
         start.GUI = gui;
@@ -275,9 +275,6 @@ public static class Scenes
         refresh.MainPop = shop;
         Host.Button("refresh", refresh, () => { refresh.DownState(); refresh.UpState(); });
         LockChessBtn lockBtn = Add<LockChessBtn>("LockBtn", shop.transform);
-        lockBtn.Pic = lockBtn.gameObject.AddComponent<Image>();
-        lockBtn.LockedSpr = new Sprite("Locked");
-        lockBtn.UnlockedSpr = new Sprite("Unlocked");
         Host.Button("lock", lockBtn, () => { lockBtn.DownState(); lockBtn.UpState(); });
 
         ShowBegins banner = Add<ShowBegins>("Banner", canvas);
@@ -306,9 +303,9 @@ public static class Scenes
         });
 
         RectTransform looser = Panel("LooserPop", canvas, 0, 9999);
-        Text("Title", looser, "You lost the game");
+        Text("LooserTitle", looser, "You lost the game");
         RectTransform winner = Panel("WinnerPop", canvas, 0, 9999);
-        Text("Title", winner, "You won the game");
+        Text("WinnerTitle", winner, "You won the game");
         gui.Controls = new[] { shop.GetComponent<RectTransform>() };
         gui.Popups = new[] { card.GetComponent<RectTransform>(), players.GetComponent<RectTransform>() };
         gui.LooserPop = looser;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Locks the shop's offer: while Locked, a new round keeps the same offer.
@@ -8,9 +7,6 @@ public class LockChessBtn : MonoBehaviour
 {
     float StartScale;
     public bool Locked;
-    public Image Pic;
-    public Sprite LockedSpr;
-    public Sprite UnlockedSpr;
 
     void Start()
     {
@@ -27,13 +23,5 @@ public class LockChessBtn : MonoBehaviour
         GetComponent<RectTransform>().localScale = new Vector3(StartScale * 1f, StartScale * 1f, 1);
 
         Locked = !Locked;
-        if (Locked)
-        {
-            Pic.sprite = LockedSpr;
-        }
-        else
-        {
-            Pic.sprite = UnlockedSpr;
-        }
     }
 }

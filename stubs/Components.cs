@@ -31,7 +31,6 @@ namespace UnityEngine
             set => System.Array.Resize(ref Points, value);
         }
         public void SetPosition(int index, Vector3 position) { Points[index] = position; }
-        public Vector3 GetPosition(int index) => Points[index];
     }
 
     public sealed class ParticleSystem : Component

@@ -22,7 +22,6 @@ namespace UnityEngine
             return an || bn ? an && bn : ReferenceEquals(a, b);
         }
         public static bool operator !=(Object a, Object b) => !(a == b);
-        public static implicit operator bool(Object o) => o != null;
         public override bool Equals(object o) => ReferenceEquals(this, o);
         public override int GetHashCode() => base.GetHashCode();
 
@@ -71,7 +70,7 @@ namespace UnityEngine
             for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly || (f.FieldType.IsArray && f.FieldType.GetArrayRank() > 1))
+                    if (f.IsInitOnly || (f.FieldType.IsArray && f.FieldType.GetArrayRank() > 1))
                         continue;
                     object value = f.GetValue(from);
                     if (value is Object o && map.TryGetValue(o, out Object inner))
@@ -118,8 +117,6 @@ namespace UnityEngine
             EngineHost.Live.Add(this);
         }
 
-        public GameObject() : this("New Game Object") { }
-
         internal Component Attach(Component c)
         {
             c.gameObject = this;
@@ -132,8 +129,6 @@ namespace UnityEngine
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public void SetActive(bool value) { activeSelf = value; }
         public bool activeInHierarchy => activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
-
-        public static GameObject Find(string name) => EngineHost.Live.FirstOrDefault(g => g.name == name && g.activeInHierarchy && !g.destroyed);
     }
 
     public class Component : Object
@@ -203,7 +198,6 @@ namespace UnityEngine
             set => localPosition = _parent is null ? value : value - _parent.position;
         }
         public Vector3 eulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-        public Quaternion rotation { get => localRotation; set => localRotation = value; }
 
         /// <summary>Setting the parent keeps the world position, as in Unity.</summary>
         public Transform parent
@@ -227,8 +221,6 @@ namespace UnityEngine
             localPosition = local;
         }
 
-        public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 

@@ -14,7 +14,7 @@ namespace DG.Tweening
     public delegate T DOGetter<out T>();
     public delegate void DOSetter<in T>(T pNewValue);
 
-    public enum Ease { Unset, Linear, InSine, OutSine, InQuad, OutQuad, InCubic, OutCubic }
+    public enum Ease { OutQuad, OutSine, InQuad, InCubic }
     public enum LoopType { Restart, Yoyo }
 
     public class Tween
@@ -55,12 +55,9 @@ namespace DG.Tweening
         {
             switch (EaseKind)
             {
-                case Ease.Linear: return t;
-                case Ease.InSine: return 1 - (float)Math.Cos(t * Math.PI / 2);
                 case Ease.OutSine: return (float)Math.Sin(t * Math.PI / 2);
                 case Ease.InQuad: return t * t;
                 case Ease.InCubic: return t * t * t;
-                case Ease.OutCubic: return 1 - (1 - t) * (1 - t) * (1 - t);
                 default: return t * (2 - t);
             }
         }
@@ -73,7 +70,7 @@ namespace DG.Tweening
         static readonly List<Tween> Running = new List<Tween>();
 
         public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration) =>
-            Make(null, duration, () => { float from = getter(); return t => setter(from + (endValue - from) * t); });
+            Make(getter.Target, duration, () => { float from = getter(); return t => setter(from + (endValue - from) * t); });
 
         public static int Kill(object target)
         {

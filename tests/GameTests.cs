@@ -27,9 +27,11 @@ public class GameTests : Play
         Assert.Equal(2, Pieces(true).Length);
 
         gameplay.Hp = 0;
+        Find<ChessEnemyAI>().Hp = 0;
         Host.Key(KeyCode.Space);
         Host.Wait(2.1f);
-        Assert.Equal("You lost the game", Shown("Title"));
+        Assert.Equal("You lost the game", Shown("LooserTitle"));
+        Assert.Equal("You won the game", Shown("WinnerTitle"));
         Assert.Equal("Round 2", Find<ShowBegins>().ThisText.text);
     }
 
@@ -55,9 +57,9 @@ public class GameTests : Play
         Host.Open();
         Host.Press("fight");
         Host.Wait(3.5f);
-        Assert.NotNull(Shown("Title"));
+        Assert.NotNull(Shown("WelcomeTitle"));
         Assert.True(Host.Press("start"));
-        Assert.Null(Shown("Title"));
+        Assert.Null(Shown("WelcomeTitle"));
         Assert.Equal("4$", Shown("Gold"));
 
         Assert.True(Host.Press("fight"));
@@ -226,5 +228,8 @@ public class GameTests : Play
         Assert.True(grunt.Hp < grunt.MaxHp);
         Assert.Equal((float)grunt.Hp / grunt.MaxHp, bar.Fill.fillAmount, 2);
         Assert.Equal(grunt.transform.position + bar.Offset, bar.transform.position);
+        grunt.DestroyChess();
+        Host.Wait(0.1f);
+        Assert.True(bar == null);
     }
 }
