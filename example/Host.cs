@@ -86,6 +86,9 @@ public static class Host
         foreach (TextMeshProUGUI t in UnityEngine.Object.FindObjectsOfType<TextMeshProUGUI>())
             if (t.text != "" && t.color.a > 0 && OnScreen(t.gameObject))
                 s.AppendLine($"{t.gameObject.name}: {t.text}");
+        foreach (LockChessBtn l in UnityEngine.Object.FindObjectsOfType<LockChessBtn>())
+            if (OnScreen(l.gameObject))
+                s.AppendLine("lock: " + (l.Locked ? "locked" : "open"));
         foreach (AudioSource a in UnityEngine.Object.FindObjectsOfType<AudioSource>())
             s.AppendLine("music: " + (a.isPlaying ? "playing" : "stopped"));
         return s.ToString();
