@@ -143,6 +143,7 @@ public class GameTests : Play
         ChessLogic grunt = Buy(0);
         Buy(1);
         Fight();
+        Assert.Null(Shown("Gold"));
         Host.Wait(0.5f);
         Assert.NotEqual(new Vector2(0, 0), grunt.Coordinates);
         for (int i = 0; i < 60 && Find<ChessRounds>().FightProcessing; i++)
@@ -160,6 +161,8 @@ public class GameTests : Play
         Assert.All(side, p => Assert.Equal(p.MaxHp, p.Hp));
         Assert.All(side, p => Assert.False(p.FightPhaze));
         Assert.Equal(2, Pieces(true).Length);
+        Host.Wait(1);
+        Assert.NotNull(Shown("Gold"));
     }
 
     [Fact]
