@@ -32,7 +32,7 @@ public static class Host
     /// <summary>Only a button that is active and on screen takes a press.</summary>
     public static bool Press(string name)
     {
-        if (!Buttons.TryGetValue(name, out var b) || b.Obj == null || !OnScreen(b.Obj))
+        if (!Buttons.TryGetValue(name, out var b) || !OnScreen(b.Obj))
             return false;
         b.Click();
         Wait(FrameTime);

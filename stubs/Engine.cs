@@ -30,7 +30,6 @@ namespace UnityEngine
         /// <summary>Takes an object and its children out of the scene, as a prefab asset: no Start, no Update.</summary>
         public static GameObject Prefab(GameObject obj)
         {
-            obj.prefab = true;
             Live.Remove(obj);
             foreach (Transform child in obj.transform)
                 Prefab(child.gameObject);

@@ -103,7 +103,6 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool prefab;
         public bool activeSelf = true;
         public Transform transform { get; private set; }
         public GameObject gameObject => this;
@@ -215,10 +214,10 @@ namespace UnityEngine
 
         public void SetParent(Transform p, bool worldPositionStays)
         {
-            if (worldPositionStays) { parent = p; return; }
             Vector3 local = localPosition;
             parent = p;
-            localPosition = local;
+            if (!worldPositionStays)
+                localPosition = local;
         }
 
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
