@@ -133,6 +133,10 @@ public class GameTests : Play
         Assert.True(enemy.UndeadBonus1);
         Assert.Equal(-Mathf.FloorToInt(enemy.MaxHp * 0.02f), enemy.HpRegen);
         Assert.False(tinker.UndeadBonus1);
+
+        ChessLogic grunt = Buy(0);
+        Buy(33);
+        Assert.Equal(700 + 200, grunt.MaxHp);
     }
 
     [Fact]
