@@ -60,7 +60,7 @@ public class FieldData : MonoBehaviour
 
     /// <summary>
     /// Places a bought tier 1 piece on the first free cell of the player's side, then recounts the
-    /// bonuses of both sides.
+    /// bonuses of both sides and upgrades its copies.
     /// </summary>
     public void CreateChessByIndex(int _Index)
     {
@@ -72,9 +72,62 @@ public class FieldData : MonoBehaviour
                 {
                     PlaceChess(_Index, 1, i, j, false);
                     GetComponent<BonusesController>().CheckStuff();
+                    Upgrade(_Index);
                     return;
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// Three pieces of one index and tier on the player's side become one of the next tier on the
+    /// first one's cell, up to tier 3. A Druid needs two while its DruidBonus1 (tier 1) or
+    /// DruidBonus2 (tier 2) holds.
+    /// </summary>
+    void Upgrade(int _Index)
+    {
+        for (int Tier = 1; Tier < 3; Tier++)
+        {
+            Vector2[] Found = new Vector2[3];
+            int Count = 0;
+            for (int i = 0; i < 3; i++)
+            {
+                for (int j = 0; j < 6; j++)
+                {
+                    if (Friends[i, j] && ArrayOfChess[i, j] == _Index && Tiers[i, j] == Tier && Count < 3)
+                    {
+                        Found[Count] = new Vector2(i, j);
+                        Count++;
+                    }
+                }
+            }
+            if (Count == 0)
+            {
+                return;
+            }
+
+            ChessLogic First = Chess[(int)Found[0].x, (int)Found[0].y].GetComponent<ChessLogic>();
+            int Need = 3;
+            if (First.Class == "Druid" && (Tier == 1 ? First.DruidBonus1 : First.DruidBonus2))
+            {
+                Need = 2;
+            }
+            if (Count < Need)
+            {
+                return;
+            }
+
+            for (int k = 0; k < Need; k++)
+            {
+                int Row = (int)Found[k].x;
+                int Col = (int)Found[k].y;
+                Destroy(Chess[Row, Col]);
+                Friends[Row, Col] = false;
+                ArrayOfChess[Row, Col] = 666;
+                Chess[Row, Col] = null;
+            }
+            PlaceChess(_Index, Tier + 1, (int)Found[0].x, (int)Found[0].y, false);
+            GetComponent<BonusesController>().CheckStuff();
         }
     }
 

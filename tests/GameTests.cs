@@ -239,4 +239,29 @@ public class GameTests : Play
         Host.Wait(0.1f);
         Assert.True(bar == null);
     }
+
+    [Fact]
+    public void ThreeCopiesMergeIntoTheNextTierAndTwoDruidsWhileTheirBonusHolds()
+    {
+        StartGame();
+        Buy(1);
+        Buy(1);
+        Buy(0);
+        Buy(1);
+        ChessLogic archer = Pieces(false).Single(p => p.ChessID == 1);
+        Assert.Equal(2, archer.Tier);
+        Assert.Equal(new Vector2(0, 0), archer.Coordinates);
+        Assert.Equal((2 * 450, 2 * 55), (archer.MaxHp, archer.Damage));
+        Assert.Equal(2, Pieces(false).Length);
+        Host.Click(0, 0);
+        Assert.Equal("Tier 1", Find<ChessPopVidget>().TierPic.sprite.name);
+        for (int i = 0; i < 6; i++)
+            Buy(1);
+        Assert.Equal(3, Pieces(false).Single(p => p.ChessID == 1).Tier);
+
+        Buy(11);
+        Buy(18);
+        Buy(18);
+        Assert.Equal(2, Pieces(false).Single(p => p.ChessID == 18).Tier);
+    }
 }

@@ -140,7 +140,7 @@ public class RuleTests : Play
         Assert.Equal(data.Cost[gameplay.ChessPack[0]] - 1, gameplay.Gold);
 
         for (int i = 0; i < 10; i++)
-            Buy(0);
+            Buy(i);
         gameplay.Gold = 100;
         Host.Press("buy2");
         Assert.Equal(10, Pieces(false).Length);
