@@ -20,13 +20,7 @@ public class ChessEnemyAI : MonoBehaviour
             {
                 if (FieldDat.Enemies[i, j])
                 {
-                    if (FieldDat.Chess[i, j] != null)
-                    {
-                        Destroy(FieldDat.Chess[i, j]);
-                    }
-                    FieldDat.Enemies[i, j] = false;
-                    FieldDat.ArrayOfChess[i, j] = 666;
-                    FieldDat.Chess[i, j] = null;
+                    FieldDat.RemoveChess(i, j);
                 }
             }
         }

@@ -119,12 +119,7 @@ public class FieldData : MonoBehaviour
 
             for (int k = 0; k < Need; k++)
             {
-                int Row = (int)Found[k].x;
-                int Col = (int)Found[k].y;
-                Destroy(Chess[Row, Col]);
-                Friends[Row, Col] = false;
-                ArrayOfChess[Row, Col] = 666;
-                Chess[Row, Col] = null;
+                RemoveChess((int)Found[k].x, (int)Found[k].y);
             }
             PlaceChess(_Index, Tier + 1, (int)Found[0].x, (int)Found[0].y, false);
             GetComponent<BonusesController>().CheckStuff();
@@ -163,6 +158,21 @@ public class FieldData : MonoBehaviour
         Chess[_Row, _Col] = NewChess;
         Tiers[_Row, _Col] = _Tier;
         return NewChess;
+    }
+
+    /// <summary>
+    /// Removes the piece on cell [_Row, _Col] and frees the cell.
+    /// </summary>
+    public void RemoveChess(int _Row, int _Col)
+    {
+        if (Chess[_Row, _Col] != null)
+        {
+            Destroy(Chess[_Row, _Col]);
+        }
+        Friends[_Row, _Col] = false;
+        Enemies[_Row, _Col] = false;
+        ArrayOfChess[_Row, _Col] = 666;
+        Chess[_Row, _Col] = null;
     }
 
     /// <summary>
