@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -34,21 +35,21 @@ public class BtnShowAd : MonoBehaviour
             if (PlayerPrefs.GetString("LastEnergyTime") != "")
             {
                 TestString = PlayerPrefs.GetString("LastEnergyTime");
-                // Timestamps are written and read with Convert, which uses the current culture's
-                // date format on both sides.
-                TimeSpan SpanTime = TestTime - Convert.ToDateTime(TestString);
+                // Timestamps are written and read with Convert in the invariant culture's date
+                // format, so a change of the device's regional format does not break the parse.
+                TimeSpan SpanTime = TestTime - Convert.ToDateTime(TestString, CultureInfo.InvariantCulture);
                 // LastEnergyTime is refreshed on every finished ad, so charges clear 23 hours
                 // after the most recent watched ad, not after the first.
                 if (SpanTime.TotalHours >= 23)
                 {
                     PlayerPrefs.SetInt("AdCharges", 0);
-                    PlayerPrefs.SetString("LastEnergyTime", Convert.ToString(DateTime.Now));
+                    PlayerPrefs.SetString("LastEnergyTime", Convert.ToString(DateTime.Now, CultureInfo.InvariantCulture));
                     Charges = 0;
                 }
             }
             else
             {
-                PlayerPrefs.SetString("LastEnergyTime", Convert.ToString(DateTime.Now));
+                PlayerPrefs.SetString("LastEnergyTime", Convert.ToString(DateTime.Now, CultureInfo.InvariantCulture));
                 PlayerPrefs.SetInt("AdCharges", 0);
                 Charges = 0;
             }
@@ -60,18 +61,18 @@ public class BtnShowAd : MonoBehaviour
         if (PlayerPrefs.GetString("LastLoginTime") != "")
         {
             TempTemp = PlayerPrefs.GetString("LastLoginTime");
-            TimeSpan TempTime = Test - Convert.ToDateTime(TempTemp);
+            TimeSpan TempTime = Test - Convert.ToDateTime(TempTemp, CultureInfo.InvariantCulture);
             if (TempTime.TotalHours >= 23)
             {
                 // Sweets are set to 10, not added to, so any unused amount above or below 10 is
                 // replaced.
                 PlayerPrefs.SetInt("SweetsLeft", 10);
-                PlayerPrefs.SetString("LastLoginTime", Convert.ToString(DateTime.Now));
+                PlayerPrefs.SetString("LastLoginTime", Convert.ToString(DateTime.Now, CultureInfo.InvariantCulture));
             }
         }
         else
         {
-            PlayerPrefs.SetString("LastLoginTime", Convert.ToString(DateTime.Now));
+            PlayerPrefs.SetString("LastLoginTime", Convert.ToString(DateTime.Now, CultureInfo.InvariantCulture));
             PlayerPrefs.SetInt("SweetsLeft", 10);
         }
 
@@ -111,7 +112,7 @@ public class BtnShowAd : MonoBehaviour
         {
             Debug.Log("The ad was successfully shown.");
             MenuDat.ChangeSweets(2);
-            PlayerPrefs.SetString("LastEnergyTime", Convert.ToString(DateTime.Now));
+            PlayerPrefs.SetString("LastEnergyTime", Convert.ToString(DateTime.Now, CultureInfo.InvariantCulture));
             // The incremented count is written back right away, so a restart reads the updated
             // count.
             Charges++;

@@ -272,9 +272,11 @@ public class ChessLogic : MonoBehaviour
                     Hp = MaxHp;
                 }
 
+                // A piece that dies here takes no further turn this frame.
                 if (Hp <= 0)
                 {
                     DestroyChess();
+                    return;
                 }
             }
             
@@ -334,11 +336,11 @@ public class ChessLogic : MonoBehaviour
     {//Function used to determinate target in range 1 or in range 2
         bool epic = false;
         Vector2 Target1 = new Vector2(0, 0);
-        Vector2[] Targets = new Vector2[10];
+        Vector2[] Targets = new Vector2[25];
         int a = 0;
 
         Vector2 FinalTarget = new Vector2(0, 0);
-        for (int i = 0; i < 10; i++)
+        for (int i = 0; i < 25; i++)
         {
             // 666 marks an empty slot. Its distance is always above 100, so the check below can
             // tell "no foe found" apart from a real cell.
@@ -352,7 +354,7 @@ public class ChessLogic : MonoBehaviour
                 int a2 = 0;
 
                 // Clamping to 0..5 folds off-board offsets onto edge cells. An edge foe can
-                // therefore be recorded several times, which uses up the 10 slots faster.
+                // therefore be recorded several times, up to the 25 cells of the range-2 square.
                 a1 = Mathf.Clamp((int)Coordinates.x + x,0,5);
                 a2 = Mathf.Clamp((int)Coordinates.y + z,0,5);
 
@@ -360,8 +362,6 @@ public class ChessLogic : MonoBehaviour
                 {
                     if(GameField.RoundEnemy[a1,a2] == true)
                     {
-                        // Targets holds only 10 slots. If more foes fall in range, the index
-                        // overflows and an IndexOutOfRangeException is thrown.
                         Targets[a] = new Vector2(a1,a2);
                         a++;
                     }
@@ -384,7 +384,7 @@ public class ChessLogic : MonoBehaviour
         int FindClosestTarget = 0;
         float StableDistnace = 666f;
 
-        for (int i = 0; i < 10; i++)
+        for (int i = 0; i < 25; i++)
         {
             if (Vector2.Distance(Coordinates, Targets[i]) < StableDistnace)
             {

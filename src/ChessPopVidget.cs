@@ -145,8 +145,8 @@ public class ChessPopVidget : MonoBehaviour
         if (Logic.HumanBonus1) { Human++; }
         if (Logic.HumanBonus2) { Human++; }
 
-        if (Logic.LizardBonus1 && Logic.Class == "Lizard") { Lizard++; }
-        if (Logic.LizardBonus1) { Lizard++; }
+        if (Logic.LizardBonus1 && Logic.Race == "Lizard") { Lizard++; }
+        if (Logic.LizardBonus2) { Lizard++; }
 
         if (Logic.OrcBonus1 && Logic.Race == "Orc") { Orc++; }
         if (Logic.OrcBonus2 && Logic.Race == "Orc") { Orc++; }

@@ -50,6 +50,7 @@ public class ChessRounds : MonoBehaviour
     {
         if(Input.GetKeyDown(KeyCode.Space))
         {
+            FightProcessing = false;
             NewRound();
         }
 

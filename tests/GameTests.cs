@@ -49,6 +49,12 @@ public class GameTests : Play
         Assert.False(Find<ChessRounds>().FightProcessing);
         Host.Wait(2);
         Assert.Equal(2, Find<ChessRounds>().CurrentRound);
+
+        // Space ends the fight before its timer, and the timer does not end the next round.
+        Fight();
+        Host.Key(KeyCode.Space);
+        Host.Wait(62);
+        Assert.Equal(3, Find<ChessRounds>().CurrentRound);
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -77,8 +78,8 @@ public class MenuTests : Play
     [Fact]
     public void AtStartAdChargesClearAfter23HoursAndSweetsLeftIsSetOnceADay()
     {
-        string old = Convert.ToString(DateTime.Now.AddHours(-24));
-        string recent = Convert.ToString(DateTime.Now.AddHours(-1));
+        string old = Convert.ToString(DateTime.Now.AddHours(-24), CultureInfo.InvariantCulture);
+        string recent = Convert.ToString(DateTime.Now.AddHours(-1), CultureInfo.InvariantCulture);
         PlayerPrefs.SetInt("AdCharges", 3);
         PlayerPrefs.SetString("LastEnergyTime", recent);
         PlayerPrefs.SetString("LastLoginTime", recent);
@@ -93,6 +94,17 @@ public class MenuTests : Play
         Assert.Equal(0, PlayerPrefs.GetInt("AdCharges"));
         Assert.Equal(10, PlayerPrefs.GetInt("SweetsLeft"));
         Assert.NotEqual(old, PlayerPrefs.GetString("LastLoginTime"));
+
+        // The device's regional date format changes between launches.
+        CultureInfo before = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("ko-KR");
+        Host.Press("ad");
+        CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("de-DE");
+        PlayerPrefs.SetInt("SweetsLeft", 4);
+        Host.Open();
+        CultureInfo.CurrentCulture = before;
+        Assert.Equal(1, PlayerPrefs.GetInt("AdCharges"));
+        Assert.Equal(4, PlayerPrefs.GetInt("SweetsLeft"));
     }
 
     [Fact]

@@ -111,6 +111,39 @@ public class RuleTests : Play
     }
 
     [Fact]
+    public void ARangedPieceAtTheEdgeLocksOntoTheNearestOfManyFoesInRangeTwo()
+    {
+        StartGame();
+        ChessLogic archer = Buy(1);
+        ChessLogic enemy = Assert.Single(Pieces(true));
+        GamplayField field = Find<GamplayField>();
+        archer.Coordinates = new Vector2(0, 2);
+        foreach (var (x, y) in new[] { (0, 0), (0, 4), (1, 0), (1, 4), (2, 0), (2, 1), (2, 2) })
+            field.RoundEnemy[x, y] = true;
+        field.ArrayOfFigures[0, 0] = enemy.gameObject;
+        archer.ChooseTarget();
+        Assert.True(archer.Targeted);
+        Assert.Equal(enemy, archer.Target);
+    }
+
+    [Fact]
+    public void APieceThatRegenKillsTakesNoMoveAndLeavesNoCellTaken()
+    {
+        StartGame();
+        ChessLogic grunt = Buy(0);
+        Buy(1);
+        GameObject body = grunt.gameObject;
+        grunt.Hp = 1;
+        grunt.HpRegen = -5;
+        grunt.TimerToAction = -1;
+        Fight();
+        GamplayField field = Find<GamplayField>();
+        Assert.True(grunt == null);
+        Assert.DoesNotContain(body, field.ArrayOfFigures.Cast<GameObject>());
+        Assert.Equal(1, field.RoundFriends.Cast<bool>().Count(f => f));
+    }
+
+    [Fact]
     public void InterestIsOneGoldATenUpToFiveAndGoldStopsAtAHundred()
     {
         StartGame();
