@@ -50,7 +50,6 @@ public class ChessRounds : MonoBehaviour
     {
         if(Input.GetKeyDown(KeyCode.Space))
         {
-            FightProcessing = false;
             NewRound();
         }
 
@@ -95,6 +94,8 @@ public class ChessRounds : MonoBehaviour
     public void FinallyNewRound()
     {
         ReadyForNext = true;
+        // A fight that Space cut short, even one its banner started after the press, ends here.
+        FightProcessing = false;
 
         TimerT.GetComponent<RectTransform>().anchoredPosition = new Vector2(-900, 0);
 

@@ -50,11 +50,15 @@ public class GameTests : Play
         Host.Wait(2);
         Assert.Equal(2, Find<ChessRounds>().CurrentRound);
 
-        // Space ends the fight before its timer, and the timer does not end the next round.
+        // Space ends the fight, or the one its banner starts, and that timer does not end the next round.
         Fight();
         Host.Key(KeyCode.Space);
         Host.Wait(62);
         Assert.Equal(3, Find<ChessRounds>().CurrentRound);
+        Assert.True(Host.Press("fight"));
+        Host.Key(KeyCode.Space);
+        Host.Wait(64);
+        Assert.Equal(4, Find<ChessRounds>().CurrentRound);
     }
 
     [Fact]
