@@ -334,10 +334,9 @@ public class ChessLogic : MonoBehaviour
     /// </summary>
     bool CheckCloseTarget(int Range)
     {//Function used to determinate target in range 1 or in range 2
-        bool epic = false;
-        Vector2 Target1 = new Vector2(0, 0);
+        bool Found = false;
         Vector2[] Targets = new Vector2[25];
-        int a = 0;
+        int TargetCounter = 0;
 
         Vector2 FinalTarget = new Vector2(0, 0);
         for (int i = 0; i < 25; i++)
@@ -350,28 +349,25 @@ public class ChessLogic : MonoBehaviour
         {
             for (int z = -Range; z <= Range; z++)
             {//Chek range 1 || 2
-                int a1 = 0;
-                int a2 = 0;
-
                 // Clamping to 0..5 folds off-board offsets onto edge cells. An edge foe can
                 // therefore be recorded several times, up to the 25 cells of the range-2 square.
-                a1 = Mathf.Clamp((int)Coordinates.x + x,0,5);
-                a2 = Mathf.Clamp((int)Coordinates.y + z,0,5);
+                int Row = Mathf.Clamp((int)Coordinates.x + x,0,5);
+                int Col = Mathf.Clamp((int)Coordinates.y + z,0,5);
 
                 if(Enemy==false)
                 {
-                    if(GameField.RoundEnemy[a1,a2] == true)
+                    if(GameField.RoundEnemy[Row,Col] == true)
                     {
-                        Targets[a] = new Vector2(a1,a2);
-                        a++;
+                        Targets[TargetCounter] = new Vector2(Row,Col);
+                        TargetCounter++;
                     }
                 }
                 else
                 {
-                    if (GameField.RoundFriends[a1, a2] == true)
+                    if (GameField.RoundFriends[Row, Col] == true)
                     {
-                        Targets[a] = new Vector2(a1, a2);
-                        a++;
+                        Targets[TargetCounter] = new Vector2(Row, Col);
+                        TargetCounter++;
                     }
 
                 }
@@ -381,34 +377,33 @@ public class ChessLogic : MonoBehaviour
 
         }
         //choose closest
-        int FindClosestTarget = 0;
-        float StableDistnace = 666f;
+        int ClosestIndex = 0;
+        float ClosestDistance = 666f;
 
         for (int i = 0; i < 25; i++)
         {
-            if (Vector2.Distance(Coordinates, Targets[i]) < StableDistnace)
+            if (Vector2.Distance(Coordinates, Targets[i]) < ClosestDistance)
             {
-                StableDistnace = Vector2.Distance(Coordinates, Targets[i]);
-                FindClosestTarget = i;
+                ClosestDistance = Vector2.Distance(Coordinates, Targets[i]);
+                ClosestIndex = i;
             }
         }
 
-        FinalTarget = Targets[FindClosestTarget];
+        FinalTarget = Targets[ClosestIndex];
         // A real cell on a 6×6 board is at most about 7.1 away, so any distance under 100 means a
         // foe was found.
-        if (StableDistnace < 100f)
+        if (ClosestDistance < 100f)
         {
-            epic = true;
-            Target1 = FinalTarget;
+            Found = true;
             // A foe flag can be set while ArrayOfFigures is empty. In that case true is returned
             // without changing Target or Targeted.
-            if (GameField.ArrayOfFigures[(int)Target1.x, (int)Target1.y] != null)
+            if (GameField.ArrayOfFigures[(int)FinalTarget.x, (int)FinalTarget.y] != null)
             {
-                Target = GameField.ArrayOfFigures[(int)Target1.x, (int)Target1.y].GetComponent<ChessLogic>();
+                Target = GameField.ArrayOfFigures[(int)FinalTarget.x, (int)FinalTarget.y].GetComponent<ChessLogic>();
                 Targeted = true;
             }
         }
-        return epic;
+        return Found;
     }
     /// <summary>
     /// Order matters here: melee range first, then range 2 for ranged pieces, and only then a
@@ -455,9 +450,8 @@ public class ChessLogic : MonoBehaviour
         
         Vector2 FinalTarget = new Vector2(666,666);
         Vector2[] Targets = new Vector2[10];
-        int a = 0;
+        int TargetCounter = 0;
         
-        Vector2 FinalTarget1 = new Vector2(0,0);
         for(int i = 0; i< 10;i ++)
         {
             Targets[i] = new Vector2(666,666);
@@ -476,8 +470,8 @@ public class ChessLogic : MonoBehaviour
                     // overflow Targets.
                     if(GameField.RoundEnemy[x,z] == true)
                     {
-                        Targets[a] = new Vector2(x,z);
-                        a++;
+                        Targets[TargetCounter] = new Vector2(x,z);
+                        TargetCounter++;
 
                     }
 
@@ -486,8 +480,8 @@ public class ChessLogic : MonoBehaviour
                 {
                     if(GameField.RoundFriends[x,z] == true)
                     {
-                        Targets[a] = new Vector2(x,z);
-                        a++;
+                        Targets[TargetCounter] = new Vector2(x,z);
+                        TargetCounter++;
 
                     }
 
@@ -496,28 +490,28 @@ public class ChessLogic : MonoBehaviour
             }
 
         }
-        int FindClosestTarget = 0;
-        float StableDistnace = 666f;
+        int ClosestIndex = 0;
+        float ClosestDistance = 666f;
 
         for (int i = 0; i < 10; i++)
         {
-            if (Vector2.Distance(Coordinates, Targets[i]) < StableDistnace)
+            if (Vector2.Distance(Coordinates, Targets[i]) < ClosestDistance)
             {
-                StableDistnace = Vector2.Distance(Coordinates, Targets[i]);
-                FindClosestTarget = i;
+                ClosestDistance = Vector2.Distance(Coordinates, Targets[i]);
+                ClosestIndex = i;
             }
         }
 
-        FinalTarget1 = Targets[FindClosestTarget];
+        Vector2 ChosenFoe = Targets[ClosestIndex];
         // If no foe exists, JumpTarget keeps its previous value.
-        if (FinalTarget1.x != 666)
+        if (ChosenFoe.x != 666)
         {
             // If the board slot is empty, FinalTarget stays at 666. The cells around it then clamp
             // into the corner at (5,5).
-            if (GameField.ArrayOfFigures[(int)FinalTarget1.x, (int)FinalTarget1.y] != null)
+            if (GameField.ArrayOfFigures[(int)ChosenFoe.x, (int)ChosenFoe.y] != null)
             {
-                FinalTarget = new Vector2((int)FinalTarget1.x, (int)FinalTarget1.y);
-                TargetDistanced = GameField.ArrayOfFigures[(int)FinalTarget1.x, (int)FinalTarget1.y].GetComponent<ChessLogic>();
+                FinalTarget = new Vector2((int)ChosenFoe.x, (int)ChosenFoe.y);
+                TargetDistanced = GameField.ArrayOfFigures[(int)ChosenFoe.x, (int)ChosenFoe.y].GetComponent<ChessLogic>();
             }
 
             // 25 slots fit the 5×5 ranged square. The melee 3×3 square uses at most 9 of them.
@@ -536,16 +530,13 @@ public class ChessLogic : MonoBehaviour
                 {
                     for (int z = -1; z <= 1; z++)
                     {
-                        int a1 = 0;
-                        int a2 = 0;
-
-                        a1 = Mathf.Clamp((int)FinalTarget.x + x, 0, 5);
-                        a2 = Mathf.Clamp((int)FinalTarget.y + z, 0, 5);
+                        int Row = Mathf.Clamp((int)FinalTarget.x + x, 0, 5);
+                        int Col = Mathf.Clamp((int)FinalTarget.y + z, 0, 5);
 
 
-                        if (GameField.ArrayOfFigures[a1, a2] == null)
+                        if (GameField.ArrayOfFigures[Row, Col] == null)
                         {
-                            MyPlaceables[TargetableCounter] = new Vector2(a1, a2);
+                            MyPlaceables[TargetableCounter] = new Vector2(Row, Col);
                             TargetableCounter++;
                         }
 
@@ -559,15 +550,12 @@ public class ChessLogic : MonoBehaviour
                 {
                     for (int z = -2; z <= 2; z++)
                     {
-                        int a1 = 0;
-                        int a2 = 0;
+                        int Row = Mathf.Clamp((int)FinalTarget.x + x, 0, 5);
+                        int Col = Mathf.Clamp((int)FinalTarget.y + z, 0, 5);
 
-                        a1 = Mathf.Clamp((int)FinalTarget.x + x, 0, 5);
-                        a2 = Mathf.Clamp((int)FinalTarget.y + z, 0, 5);
-
-                        if (GameField.ArrayOfFigures[a1, a2] == null)
+                        if (GameField.ArrayOfFigures[Row, Col] == null)
                         {
-                            MyPlaceables[TargetableCounter] = new Vector2(a1, a2);
+                            MyPlaceables[TargetableCounter] = new Vector2(Row, Col);
                             TargetableCounter++;
                         }
                     }
@@ -576,24 +564,24 @@ public class ChessLogic : MonoBehaviour
             }
 
 
-            int TargetWithinRange = 666;
-            float MinimalDistaceToTarget = 666;
+            int ClosestPlace = 666;
+            float ClosestPlaceDistance = 666;
 
             for (int i = 0; i < 25; i++)
             {
 
-                if (Vector2.Distance(Coordinates, MyPlaceables[i]) < MinimalDistaceToTarget)
+                if (Vector2.Distance(Coordinates, MyPlaceables[i]) < ClosestPlaceDistance)
                 {
-                    MinimalDistaceToTarget = Vector2.Distance(Coordinates, MyPlaceables[i]);
-                    TargetWithinRange = i;
+                    ClosestPlaceDistance = Vector2.Distance(Coordinates, MyPlaceables[i]);
+                    ClosestPlace = i;
                 }
 
             }
             // If every cell around the nearest foe is taken, the search is redone with that foe
             // excluded.
-            if (MinimalDistaceToTarget < 100)
+            if (ClosestPlaceDistance < 100)
             {
-                JumpTarget = MyPlaceables[TargetWithinRange];
+                JumpTarget = MyPlaceables[ClosestPlace];
             }
             else
             {
@@ -612,9 +600,8 @@ public class ChessLogic : MonoBehaviour
 
         Vector2 FinalTarget = new Vector2(Coordinates.x, Coordinates.y);
         Vector2[] Targets = new Vector2[10];
-        int a = 0;
+        int TargetCounter = 0;
 
-        Vector2 FinalTarget1 = new Vector2(0, 0);
         for (int i = 0; i < 10; i++)
         {
             Targets[i] = new Vector2(Coordinates.x, Coordinates.y);
@@ -631,8 +618,8 @@ public class ChessLogic : MonoBehaviour
 
                     if (GameField.RoundEnemy[x, z] == true)
                     {
-                        Targets[a] = new Vector2(x, z);
-                        a++;
+                        Targets[TargetCounter] = new Vector2(x, z);
+                        TargetCounter++;
 
                     }
 
@@ -641,8 +628,8 @@ public class ChessLogic : MonoBehaviour
                 {
                     if (GameField.RoundFriends[x, z] == true)
                     {
-                        Targets[a] = new Vector2(x, z);
-                        a++;
+                        Targets[TargetCounter] = new Vector2(x, z);
+                        TargetCounter++;
 
                     }
 
@@ -651,27 +638,27 @@ public class ChessLogic : MonoBehaviour
             }
 
         }
-        int FindClosestTarget = 0;
+        int FarthestIndex = 0;
         // If every foe is at distance 0, or there are no foes, index 0 is used. That slot holds
         // this piece's own cell, so 666 is never seen below.
-        float StableDistnace = 0;
+        float FarthestDistance = 0;
 
         for (int i = 0; i < 10; i++)
         {
-            if (Vector2.Distance(Coordinates, Targets[i]) > StableDistnace)
+            if (Vector2.Distance(Coordinates, Targets[i]) > FarthestDistance)
             {
-                StableDistnace = Vector2.Distance(Coordinates, Targets[i]);
-                FindClosestTarget = i;
+                FarthestDistance = Vector2.Distance(Coordinates, Targets[i]);
+                FarthestIndex = i;
             }
         }
 
-        FinalTarget1 = Targets[FindClosestTarget];
-        if (FinalTarget1.x != 666)
+        Vector2 ChosenFoe = Targets[FarthestIndex];
+        if (ChosenFoe.x != 666)
         {
-            if (GameField.ArrayOfFigures[(int)FinalTarget1.x, (int)FinalTarget1.y] != null)
+            if (GameField.ArrayOfFigures[(int)ChosenFoe.x, (int)ChosenFoe.y] != null)
             {
-                FinalTarget = new Vector2((int)FinalTarget1.x, (int)FinalTarget1.y);
-                TargetDistanced = GameField.ArrayOfFigures[(int)FinalTarget1.x, (int)FinalTarget1.y].GetComponent<ChessLogic>();
+                FinalTarget = new Vector2((int)ChosenFoe.x, (int)ChosenFoe.y);
+                TargetDistanced = GameField.ArrayOfFigures[(int)ChosenFoe.x, (int)ChosenFoe.y].GetComponent<ChessLogic>();
             }
 
             Vector2[] MyPlaceables = new Vector2[25];
@@ -689,16 +676,13 @@ public class ChessLogic : MonoBehaviour
                 {
                     for (int z = -1; z <= 1; z++)
                     {
-                        int a1 = 0;
-                        int a2 = 0;
-
-                        a1 = Mathf.Clamp((int)FinalTarget.x + x, 0, 5);
-                        a2 = Mathf.Clamp((int)FinalTarget.y + z, 0, 5);
+                        int Row = Mathf.Clamp((int)FinalTarget.x + x, 0, 5);
+                        int Col = Mathf.Clamp((int)FinalTarget.y + z, 0, 5);
 
 
-                        if (GameField.ArrayOfFigures[a1, a2] == null)
+                        if (GameField.ArrayOfFigures[Row, Col] == null)
                         {
-                            MyPlaceables[TargetableCounter] = new Vector2(a1, a2);
+                            MyPlaceables[TargetableCounter] = new Vector2(Row, Col);
                             TargetableCounter++;
                         }
 
@@ -712,15 +696,12 @@ public class ChessLogic : MonoBehaviour
                 {
                     for (int z = -2; z <= 2; z++)
                     {
-                        int a1 = 0;
-                        int a2 = 0;
+                        int Row = Mathf.Clamp((int)FinalTarget.x + x, 0, 5);
+                        int Col = Mathf.Clamp((int)FinalTarget.y + z, 0, 5);
 
-                        a1 = Mathf.Clamp((int)FinalTarget.x + x, 0, 5);
-                        a2 = Mathf.Clamp((int)FinalTarget.y + z, 0, 5);
-
-                        if (GameField.ArrayOfFigures[a1, a2] == null)
+                        if (GameField.ArrayOfFigures[Row, Col] == null)
                         {
-                            MyPlaceables[TargetableCounter] = new Vector2(a1, a2);
+                            MyPlaceables[TargetableCounter] = new Vector2(Row, Col);
                             TargetableCounter++;
                         }
                     }
@@ -729,24 +710,24 @@ public class ChessLogic : MonoBehaviour
             }
 
 
-            int TargetWithinRange = 666;
-            float MinimalDistaceToTarget = 0;
+            int FarthestPlace = 666;
+            float FarthestPlaceDistance = 0;
 
             for (int i = 0; i < 25; i++)
             {
 
-                if (Vector2.Distance(Coordinates, MyPlaceables[i]) > MinimalDistaceToTarget)
+                if (Vector2.Distance(Coordinates, MyPlaceables[i]) > FarthestPlaceDistance)
                 {
-                    MinimalDistaceToTarget = Vector2.Distance(Coordinates, MyPlaceables[i]);
-                    TargetWithinRange = i;
+                    FarthestPlaceDistance = Vector2.Distance(Coordinates, MyPlaceables[i]);
+                    FarthestPlace = i;
                 }
 
             }
-            // TargetWithinRange stays 666 only when no free cell lies away from this piece.
+            // FarthestPlace stays 666 only when no free cell lies away from this piece.
             // JumpTarget then gets the 666 marker, which makes PerformMove skip.
-            if (TargetWithinRange != 666)
+            if (FarthestPlace != 666)
             {
-                JumpTarget = MyPlaceables[TargetWithinRange];
+                JumpTarget = MyPlaceables[FarthestPlace];
             }
             else
             {
@@ -765,9 +746,8 @@ public class ChessLogic : MonoBehaviour
     {
         Vector2 FinalTarget = new Vector2(666, 666);
         Vector2[] Targets = new Vector2[10];
-        int a = 0;
+        int TargetCounter = 0;
 
-        Vector2 FinalTarget1 = new Vector2(0, 0);
         for (int i = 0; i < 10; i++)
         {
             Targets[i] = new Vector2(666, 666);
@@ -784,8 +764,8 @@ public class ChessLogic : MonoBehaviour
 
                     if (GameField.RoundEnemy[x, z] == true)
                     {
-                        Targets[a] = new Vector2(x, z);
-                        a++;
+                        Targets[TargetCounter] = new Vector2(x, z);
+                        TargetCounter++;
 
                     }
 
@@ -794,8 +774,8 @@ public class ChessLogic : MonoBehaviour
                 {
                     if (GameField.RoundFriends[x, z] == true)
                     {
-                        Targets[a] = new Vector2(x, z);
-                        a++;
+                        Targets[TargetCounter] = new Vector2(x, z);
+                        TargetCounter++;
 
                     }
 
@@ -804,27 +784,27 @@ public class ChessLogic : MonoBehaviour
             }
 
         }
-        int FindClosestTarget = 0;
-        float StableDistnace = 666f;
+        int ClosestIndex = 0;
+        float ClosestDistance = 666f;
 
         for (int i = 0; i < 10; i++)
         {
             // The comparison is on the whole Vector2. Exception is FinalTarget, which is 666,666
             // when the board slot was empty, and in that case nothing real is skipped.
-            if (Vector2.Distance(Coordinates, Targets[i]) < StableDistnace && Targets[i] != Exception)
+            if (Vector2.Distance(Coordinates, Targets[i]) < ClosestDistance && Targets[i] != Exception)
             {
-                StableDistnace = Vector2.Distance(Coordinates, Targets[i]);
-                FindClosestTarget = i;
+                ClosestDistance = Vector2.Distance(Coordinates, Targets[i]);
+                ClosestIndex = i;
             }
         }
 
-        FinalTarget1 = Targets[FindClosestTarget];
-        if (FinalTarget1.x != 666)
+        Vector2 ChosenFoe = Targets[ClosestIndex];
+        if (ChosenFoe.x != 666)
         {
-            if (GameField.ArrayOfFigures[(int)FinalTarget1.x, (int)FinalTarget1.y] != null)
+            if (GameField.ArrayOfFigures[(int)ChosenFoe.x, (int)ChosenFoe.y] != null)
             {
-                FinalTarget = new Vector2((int)FinalTarget1.x, (int)FinalTarget1.y);
-                TargetDistanced = GameField.ArrayOfFigures[(int)FinalTarget1.x, (int)FinalTarget1.y].GetComponent<ChessLogic>();
+                FinalTarget = new Vector2((int)ChosenFoe.x, (int)ChosenFoe.y);
+                TargetDistanced = GameField.ArrayOfFigures[(int)ChosenFoe.x, (int)ChosenFoe.y].GetComponent<ChessLogic>();
             }
 
             Vector2[] MyPlaceables = new Vector2[25];
@@ -842,16 +822,13 @@ public class ChessLogic : MonoBehaviour
                 {
                     for (int z = -1; z <= 1; z++)
                     {
-                        int a1 = 0;
-                        int a2 = 0;
-
-                        a1 = Mathf.Clamp((int)FinalTarget.x + x, 0, 5);
-                        a2 = Mathf.Clamp((int)FinalTarget.y + z, 0, 5);
+                        int Row = Mathf.Clamp((int)FinalTarget.x + x, 0, 5);
+                        int Col = Mathf.Clamp((int)FinalTarget.y + z, 0, 5);
 
 
-                        if (GameField.ArrayOfFigures[a1, a2] == null)
+                        if (GameField.ArrayOfFigures[Row, Col] == null)
                         {
-                            MyPlaceables[TargetableCounter] = new Vector2(a1, a2);
+                            MyPlaceables[TargetableCounter] = new Vector2(Row, Col);
                             TargetableCounter++;
                         }
 
@@ -865,15 +842,12 @@ public class ChessLogic : MonoBehaviour
                 {
                     for (int z = -2; z <= 2; z++)
                     {
-                        int a1 = 0;
-                        int a2 = 0;
+                        int Row = Mathf.Clamp((int)FinalTarget.x + x, 0, 5);
+                        int Col = Mathf.Clamp((int)FinalTarget.y + z, 0, 5);
 
-                        a1 = Mathf.Clamp((int)FinalTarget.x + x, 0, 5);
-                        a2 = Mathf.Clamp((int)FinalTarget.y + z, 0, 5);
-
-                        if (GameField.ArrayOfFigures[a1, a2] == null)
+                        if (GameField.ArrayOfFigures[Row, Col] == null)
                         {
-                            MyPlaceables[TargetableCounter] = new Vector2(a1, a2);
+                            MyPlaceables[TargetableCounter] = new Vector2(Row, Col);
                             TargetableCounter++;
                         }
                     }
@@ -882,22 +856,22 @@ public class ChessLogic : MonoBehaviour
             }
 
 
-            int TargetWithinRange = 666;
-            float MinimalDistaceToTarget = 666;
+            int ClosestPlace = 666;
+            float ClosestPlaceDistance = 666;
 
             for (int i = 0; i < 25; i++)
             {
 
-                if (Vector2.Distance(Coordinates, MyPlaceables[i]) < MinimalDistaceToTarget)
+                if (Vector2.Distance(Coordinates, MyPlaceables[i]) < ClosestPlaceDistance)
                 {
-                    MinimalDistaceToTarget = Vector2.Distance(Coordinates, MyPlaceables[i]);
-                    TargetWithinRange = i;
+                    ClosestPlaceDistance = Vector2.Distance(Coordinates, MyPlaceables[i]);
+                    ClosestPlace = i;
                 }
 
             }
-            if (MinimalDistaceToTarget < 100)
+            if (ClosestPlaceDistance < 100)
             {
-                JumpTarget = MyPlaceables[TargetWithinRange];
+                JumpTarget = MyPlaceables[ClosestPlace];
             }
             else
             {
