@@ -282,7 +282,7 @@ public class ChessLogic : MonoBehaviour
             
             // The bar is updated after regen and before targeting, so the bar never lags a tick
             // behind regen. MaxHp must be non-zero or the division gives NaN/Infinity.
-            MyHp.prograess = (float)Hp / (float)MaxHp;
+            MyHp.prograess = (float)Hp / MaxHp;
             MyHp.MaxHp = MaxHp;
 
 
@@ -412,9 +412,7 @@ public class ChessLogic : MonoBehaviour
     /// </summary>
     public void ChooseTarget()
     {
-        bool Response = false;
-        
-        Response = CheckCloseTarget(1);
+        bool Response = CheckCloseTarget(1);
 
         //Check Range 2 if unit is ranged
         if(Response == false)
@@ -900,11 +898,11 @@ public class ChessLogic : MonoBehaviour
                 print(DamageValue);
             }
 
-            GameObject Projec = Instantiate(Projectile);
+            GameObject NewProjectile = Instantiate(Projectile);
             // The projectile spawns 0.1 units above the piece and is handed the target directly,
             // so it can still reach a target that has moved.
-            Projec.transform.position = new Vector3(transform.position.x, transform.position.y + 0.1f, transform.position.z);
-            Projec.GetComponent<ChessProjectile>().FlyAndDamage(DamageValue, Target, didCrit);
+            NewProjectile.transform.position = new Vector3(transform.position.x, transform.position.y + 0.1f, transform.position.z);
+            NewProjectile.GetComponent<ChessProjectile>().FlyAndDamage(DamageValue, Target, didCrit);
 
             // Lifesteal heals by the damage sent, not the damage dealt, because it is applied
             // before the projectile lands. It is not clamped to MaxHp here; the regen tick in
@@ -970,12 +968,12 @@ public class ChessLogic : MonoBehaviour
     {//Handling Magical Damage same as Physical
         int dmg = _Damage;
         // Magic damage ignores evasion and PhysResist (MagicResist is not read here). Only a block
-        // halves it, using the same inverted return as in GetDamage.
-        if (CheckIfBlocked() == false)
+        // halves it, as in GetDamage.
+        if (CheckIfNotBlocked() == false)
         {
             dmg = Mathf.FloorToInt(dmg / 2);
         }
-        MyHp.HpHit(dmg / 1);
+        MyHp.HpHit(dmg);
         Hp -= dmg;
 
         if (Hp <= 0)
@@ -985,19 +983,19 @@ public class ChessLogic : MonoBehaviour
     }
     public void GetDamage( int _Damage)
     {//Handling Damage
-        // CheckIfEvaded returns true when the attack lands. On a miss no damage is taken and only
+        // CheckIfHit returns true when the attack lands. On a miss no damage is taken and only
         // the "Miss" popup is spawned.
-        if (CheckIfEvaded() == true)
+        if (CheckIfHit() == true)
         {
             // Damage is cut by PhysResist percent and then truncated toward zero by the int cast.
             // PhysResist must stay below 100 or the result becomes zero or negative, and negative
             // damage would heal.
             int TrueDamage = (int)(_Damage * ((100 - PhysResist) / 100));
 
-            // CheckIfBlocked returns true when the hit is NOT blocked, so damage is halved only on
+            // CheckIfNotBlocked returns true when the hit is NOT blocked, so damage is halved only on
             // a successful block roll. Example: 100 damage against 37 PhysResist gives 63, or 31
             // after a block.
-            if(CheckIfBlocked() == false)
+            if(CheckIfNotBlocked() == false)
             {
                 TrueDamage = Mathf.FloorToInt(TrueDamage / 2);
             }
@@ -1012,7 +1010,7 @@ public class ChessLogic : MonoBehaviour
         }
     }
 
-    bool CheckIfEvaded()
+    bool CheckIfHit()
     {//Check if Attack didnt Missed
         bool GotHit = true;
         // Random.Range(int,int) excludes the upper bound, so the roll is 1..99. Evasion 60 misses
@@ -1028,7 +1026,7 @@ public class ChessLogic : MonoBehaviour
 
         return GotHit;
     }
-    bool CheckIfBlocked()
+    bool CheckIfNotBlocked()
     {//Check If Attack not blocked
         bool GotHit = true;
         // Same 1..99 roll as evasion. BlockChance 65 blocks on 65 of 99 rolls.
