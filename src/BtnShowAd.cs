@@ -30,17 +30,14 @@ public class BtnShowAd : MonoBehaviour
         Charges = PlayerPrefs.GetInt("AdCharges");
         if (PlayerPrefs.GetInt("AdCharges") > 0)
         {
-            DateTime TestTime = DateTime.Now;
-            string TestString = "";
             if (PlayerPrefs.GetString("LastEnergyTime") != "")
             {
-                TestString = PlayerPrefs.GetString("LastEnergyTime");
                 // Timestamps are written and read with Convert in the invariant culture's date
                 // format, so a change of the device's regional format does not break the parse.
-                TimeSpan SpanTime = TestTime - Convert.ToDateTime(TestString, CultureInfo.InvariantCulture);
+                TimeSpan SinceLastAd = DateTime.Now - Convert.ToDateTime(PlayerPrefs.GetString("LastEnergyTime"), CultureInfo.InvariantCulture);
                 // LastEnergyTime is refreshed on every finished ad, so charges clear 23 hours
                 // after the most recent watched ad, not after the first.
-                if (SpanTime.TotalHours >= 23)
+                if (SinceLastAd.TotalHours >= 23)
                 {
                     PlayerPrefs.SetInt("AdCharges", 0);
                     PlayerPrefs.SetString("LastEnergyTime", Convert.ToString(DateTime.Now, CultureInfo.InvariantCulture));
@@ -54,15 +51,12 @@ public class BtnShowAd : MonoBehaviour
                 Charges = 0;
             }
         }
-        DateTime Test = DateTime.Now;
-        string TempTemp = "";
         // LastLoginTime is rewritten only when sweets are reset. The 23-hour window therefore runs
         // from the last reset, not from the last launch.
         if (PlayerPrefs.GetString("LastLoginTime") != "")
         {
-            TempTemp = PlayerPrefs.GetString("LastLoginTime");
-            TimeSpan TempTime = Test - Convert.ToDateTime(TempTemp, CultureInfo.InvariantCulture);
-            if (TempTime.TotalHours >= 23)
+            TimeSpan SinceLastLogin = DateTime.Now - Convert.ToDateTime(PlayerPrefs.GetString("LastLoginTime"), CultureInfo.InvariantCulture);
+            if (SinceLastLogin.TotalHours >= 23)
             {
                 // Sweets are set to 10, not added to, so any unused amount above or below 10 is
                 // replaced.
