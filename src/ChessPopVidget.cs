@@ -7,7 +7,7 @@ public class ChessPopVidget : MonoBehaviour
 {
     public TextMeshProUGUI T_Hp, T_Damage, T_AttackTime, T_Armor, T_PhysResist, T_Name,  T_Class, T_Race, T_ClassText, T_RaceText, T_Regen, T_Ability, T_AbilityText;
 
-    private int Aquant, Avian, Cat, Dog, Elf,  Dwarf,  Human, Lizard, Orc, Rat, Undead, Ent, Assain, Druid, Hunter, Knight, Mage, Warrior, Witch, Worker;
+    private int Aquant, Avian, Cat, Dog, Elf,  Dwarf,  Human, Lizard, Orc, Rat, Undead, Ent, Assasin, Druid, Hunter, Knight, Mage, Warrior, Witch, Worker;
 
     public Image[] ArrayOfEffectPics;
 
@@ -106,7 +106,7 @@ public class ChessPopVidget : MonoBehaviour
         Rat = 0;
         Undead = 0;
         Ent = 0;
-        Assain = 0;
+        Assasin = 0;
         Druid = 0;
         Hunter = 0;
         Knight = 0;
@@ -160,9 +160,9 @@ public class ChessPopVidget : MonoBehaviour
 
         if (Logic.EntBonus1) { Ent++; }
 
-        if (Logic.AssasinBonus1 && Logic.Class == "Assasin") { Assain++; }
-        if (Logic.AssasinBonus2 && Logic.Class == "Assasin") { Assain++; }
-        if (Logic.AssasinBonus3 && Logic.Class == "Assasin") { Assain++; }
+        if (Logic.AssasinBonus1 && Logic.Class == "Assasin") { Assasin++; }
+        if (Logic.AssasinBonus2 && Logic.Class == "Assasin") { Assasin++; }
+        if (Logic.AssasinBonus3 && Logic.Class == "Assasin") { Assasin++; }
 
         if (Logic.DruidBonus1 && Logic.Class == "Druid") { Druid++; }
         if (Logic.DruidBonus2 && Logic.Class == "Druid") { Druid++; }
@@ -202,29 +202,29 @@ private void FormEffects()
 
         // Next free slot; up to 20 effects can be active, so ArrayOfEffectPics needs at least that
         // many entries to avoid an out-of-range index.
-        int grl = 0;
+        int Slot = 0;
 
-        if (Aquant > 0) { ArrayOfEffectPics[grl].sprite = Data.Races_pics[0]; grl++; }
-        if (Avian > 0) { ArrayOfEffectPics[grl].sprite = Data.Races_pics[1]; grl++; }
-        if (Cat > 0) { ArrayOfEffectPics[grl].sprite = Data.Races_pics[2]; grl++; }
-        if (Dog > 0) { ArrayOfEffectPics[grl].sprite = Data.Races_pics[3]; grl++; }
-        if (Elf > 0) { ArrayOfEffectPics[grl].sprite = Data.Races_pics[4]; grl++; }
-        if (Dwarf > 0) { ArrayOfEffectPics[grl].sprite = Data.Races_pics[5]; grl++; }
-        if (Human > 0) { ArrayOfEffectPics[grl].sprite = Data.Races_pics[6]; grl++; }
-        if (Lizard > 0) { ArrayOfEffectPics[grl].sprite = Data.Races_pics[7]; grl++; }
-        if (Orc > 0) { ArrayOfEffectPics[grl].sprite = Data.Races_pics[8]; grl++; }
-        if (Rat > 0) { ArrayOfEffectPics[grl].sprite = Data.Races_pics[9]; grl++; }
-        if (Undead > 0) { ArrayOfEffectPics[grl].sprite = Data.Races_pics[10]; grl++; }
-        if (Ent > 0) { ArrayOfEffectPics[grl].sprite = Data.Races_pics[11]; grl++; }
+        if (Aquant > 0) { ArrayOfEffectPics[Slot].sprite = Data.Races_pics[0]; Slot++; }
+        if (Avian > 0) { ArrayOfEffectPics[Slot].sprite = Data.Races_pics[1]; Slot++; }
+        if (Cat > 0) { ArrayOfEffectPics[Slot].sprite = Data.Races_pics[2]; Slot++; }
+        if (Dog > 0) { ArrayOfEffectPics[Slot].sprite = Data.Races_pics[3]; Slot++; }
+        if (Elf > 0) { ArrayOfEffectPics[Slot].sprite = Data.Races_pics[4]; Slot++; }
+        if (Dwarf > 0) { ArrayOfEffectPics[Slot].sprite = Data.Races_pics[5]; Slot++; }
+        if (Human > 0) { ArrayOfEffectPics[Slot].sprite = Data.Races_pics[6]; Slot++; }
+        if (Lizard > 0) { ArrayOfEffectPics[Slot].sprite = Data.Races_pics[7]; Slot++; }
+        if (Orc > 0) { ArrayOfEffectPics[Slot].sprite = Data.Races_pics[8]; Slot++; }
+        if (Rat > 0) { ArrayOfEffectPics[Slot].sprite = Data.Races_pics[9]; Slot++; }
+        if (Undead > 0) { ArrayOfEffectPics[Slot].sprite = Data.Races_pics[10]; Slot++; }
+        if (Ent > 0) { ArrayOfEffectPics[Slot].sprite = Data.Races_pics[11]; Slot++; }
 
-        if (Assain > 0) { ArrayOfEffectPics[grl].sprite = Data.Classses_pics[0]; grl++; }
-        if (Druid > 0) { ArrayOfEffectPics[grl].sprite = Data.Classses_pics[1]; grl++; }
-        if (Hunter > 0) { ArrayOfEffectPics[grl].sprite = Data.Classses_pics[2]; grl++; }
-        if (Knight > 0) { ArrayOfEffectPics[grl].sprite = Data.Classses_pics[3]; grl++; }
-        if (Mage > 0) { ArrayOfEffectPics[grl].sprite = Data.Classses_pics[4]; grl++; }
-        if (Warrior > 0) { ArrayOfEffectPics[grl].sprite = Data.Classses_pics[5]; grl++; }
-        if (Witch > 0) { ArrayOfEffectPics[grl].sprite = Data.Classses_pics[6]; grl++; }
-        if (Worker > 0) { ArrayOfEffectPics[grl].sprite = Data.Classses_pics[7]; grl++; }
+        if (Assasin > 0) { ArrayOfEffectPics[Slot].sprite = Data.Classses_pics[0]; Slot++; }
+        if (Druid > 0) { ArrayOfEffectPics[Slot].sprite = Data.Classses_pics[1]; Slot++; }
+        if (Hunter > 0) { ArrayOfEffectPics[Slot].sprite = Data.Classses_pics[2]; Slot++; }
+        if (Knight > 0) { ArrayOfEffectPics[Slot].sprite = Data.Classses_pics[3]; Slot++; }
+        if (Mage > 0) { ArrayOfEffectPics[Slot].sprite = Data.Classses_pics[4]; Slot++; }
+        if (Warrior > 0) { ArrayOfEffectPics[Slot].sprite = Data.Classses_pics[5]; Slot++; }
+        if (Witch > 0) { ArrayOfEffectPics[Slot].sprite = Data.Classses_pics[6]; Slot++; }
+        if (Worker > 0) { ArrayOfEffectPics[Slot].sprite = Data.Classses_pics[7]; Slot++; }
 
     }
 }
