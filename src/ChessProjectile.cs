@@ -42,9 +42,9 @@ public class ChessProjectile : MonoBehaviour
 
         if(Proc)
         {
-            GameObject ss = Instantiate(CritNum);
-            ss.transform.position = transform.position;
-            ss.GetComponent<ShowSomeDamage>().ActivateCrit(DMG.ToString(), new Color(1,0,0), transform.position);
+            GameObject CritText = Instantiate(CritNum);
+            CritText.transform.position = transform.position;
+            CritText.GetComponent<ShowSomeDamage>().ActivateCrit(DMG.ToString(), new Color(1,0,0), transform.position);
         }
 
         // The mesh is hidden but the object lives 0.3 s more so the particles can play.

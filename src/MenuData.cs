@@ -45,18 +45,18 @@ public class MenuData : MonoBehaviour
         // Weapon 0 is marked owned on every start, so it is always available without buying.
         PlayerPrefs.SetString("IsReady" + 0, "true");
 
-        bool b = false;
+        bool Found = false;
         // Only the first six Equipped flags are scanned; the first one set to "true" wins, and
         // weapon 0 is the fallback when none is set.
         for (int i = 0; i < 6; i++)
             if(PlayerPrefs.GetString("Equipped" + i) == "true")
             {
                 Equip(i);
-                b = true;
+                Found = true;
                 break;
             }
 
-        if (!b)
+        if (!Found)
             Equip(0);
 
     }
