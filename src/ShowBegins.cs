@@ -34,19 +34,19 @@ public class ShowBegins : MonoBehaviour
         // calls ShowControls.
         transform.DOMoveY(transform.position.y, 0.75f).OnComplete(ShowControls);
     }
-    public void FadeBackAndFail()
+    public void FadeBackAndFight()
     {
         ThisText.DOColor(new Color(1, 1, 1, 0), 1f).OnComplete(SwitchSize);
         transform.DOScale(new Vector3(0.8f, 0.8f, 0.8f), 0.8f).SetEase(Ease.InQuad);
         // Same no-move timer, 0.8 s, that starts the fight phase once the banner fades.
-        transform.DOMoveY(transform.position.y, 0.8f).OnComplete(Fail);
+        transform.DOMoveY(transform.position.y, 0.8f).OnComplete(StartFight);
     }
 
     public void ShowControls()
     {
         Rounds.GetComponent<ChessGUI>().ShowAll();
     }
-    public void Fail()
+    public void StartFight()
     {
         Rounds.FightPhazeStart();
     }
@@ -63,6 +63,6 @@ public class ShowBegins : MonoBehaviour
     {
         ThisText.text = "Fight!";
         transform.DOScale(new Vector3(1, 1, 1), 0.2f);
-        ThisText.DOColor(new Color(1, 1, 1, 1), 0.2f).OnComplete(FadeBackAndFail);
+        ThisText.DOColor(new Color(1, 1, 1, 1), 0.2f).OnComplete(FadeBackAndFight);
     }
 }
