@@ -240,7 +240,7 @@ public class GameTests : Play
         Fight();
         for (int i = 0; i < 40 && grunt.Hp == grunt.MaxHp; i++)
             Host.Wait(0.25f);
-        Host.Wait(0.02f);
+        Host.Wait(Host.FrameTime);
         OpeningCrate bar = grunt.MyHp;
         Assert.True(grunt.Hp < grunt.MaxHp);
         Assert.Equal((float)grunt.Hp / grunt.MaxHp, bar.Fill.fillAmount, 2);

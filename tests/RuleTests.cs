@@ -17,7 +17,7 @@ public class RuleTests : Play
             p.NullifyBonuses();
             p.Armor = 0;
         }
-        Host.Wait(0.02f);
+        Host.Wait(Host.FrameTime);
         return (friend, enemy);
     }
 
@@ -45,7 +45,7 @@ public class RuleTests : Play
     {
         var (friend, _) = Duel();
         friend.Armor = 10;
-        Host.Wait(0.02f);
+        Host.Wait(Host.FrameTime);
         Assert.Equal(37, friend.PhysResist);
         int hp = friend.Hp;
         friend.GetDamage(100);
@@ -59,7 +59,7 @@ public class RuleTests : Play
         var (friend, _) = Duel();
         friend.Armor = 10;
         friend.BlockChance = 100;
-        Host.Wait(0.02f);
+        Host.Wait(Host.FrameTime);
         int hp = friend.Hp;
         friend.GetDamage(100);
         Assert.Equal(hp - 31, friend.Hp);
